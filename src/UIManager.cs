@@ -121,6 +121,7 @@ public class UIManager : MonoBehaviour
 
 	public void TimeStart()
 	{
+		timesiginal = true;//time variable to decrease
 	}
 
 	
@@ -183,10 +184,10 @@ public class UIManager : MonoBehaviour
 
 				timesiginal = false;//change timedowm
 
-				// Resetting after the score is shown keeps the end screen correct; the on-screen
-				// score text is not refreshed until the next hit or miss.
+				// Resetting after the score is shown keeps the end screen correct.
 				time = 20;//reset time
 				score = 0;//reset score
+				m_GUIText_Score.text = "Score: " + score;
 
 			}
 
