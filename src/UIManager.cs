@@ -11,7 +11,7 @@ public class UIManager : MonoBehaviour
 	private GUIText m_GUIText_Score;
 	private GUIText m_GUIText_Time;
 	private GUIText m_GUIText_FinalScore;
-	private GUIText m_GUIText_FinalHightestScore;
+	private GUIText m_GUIText_FinalHighestScore;
 
 	private GameState gameState;
 	private AudioSource m_AudioSource;
@@ -21,7 +21,7 @@ public class UIManager : MonoBehaviour
 
 	private int score;//record the score of game
 	/// <summary>
-	/// Round length in seconds; Update counts it down only while timesiginal is true and puts it
+	/// Round length in seconds; Update counts it down only while timeSignal is true and puts it
 	/// back to 20 after each round.
 	/// </summary>
 	private float time = 20;//the time of game
@@ -30,7 +30,7 @@ public class UIManager : MonoBehaviour
 	/// True only during a round; the END branch of Update clears it, so the end handling runs once
 	/// per round.
 	/// </summary>
-	private bool timesiginal;
+	private bool timeSignal;
 	/// <summary>
 	/// Holds every finished round's score for the session and is never trimmed, so Max() covers all
 	/// rounds played.
@@ -47,7 +47,7 @@ public class UIManager : MonoBehaviour
 		m_GUIText_Score = GameObject.Find("GameScore").GetComponent<GUIText>();
 		m_GUIText_Time = GameObject.Find("GameTime").GetComponent<GUIText>();
 		m_GUIText_FinalScore = GameObject.Find("GameFinalScore").GetComponent<GUIText>();
-		m_GUIText_FinalHightestScore = GameObject.Find("GameHighestScore").GetComponent<GUIText>();
+		m_GUIText_FinalHighestScore = GameObject.Find("GameHighestScore").GetComponent<GUIText>();
 
 		//get audiosource
 		m_AudioSource = GameObject.Find("Main Camera").GetComponent<AudioSource>();
@@ -100,7 +100,7 @@ public class UIManager : MonoBehaviour
 			//allow create Target
 			m_FeiPanManage.ChangeGenerateControl(true);
 
-			timesiginal = true;//time variable to decrease
+			timeSignal = true;//time variable to decrease
 		}
 		if(state == GameState.END)
 		{
@@ -121,7 +121,7 @@ public class UIManager : MonoBehaviour
 
 	public void TimeStart()
 	{
-		timesiginal = true;//time variable to decrease
+		timeSignal = true;//time variable to decrease
 	}
 
 	
@@ -153,7 +153,7 @@ public class UIManager : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(timesiginal)
+		if(timeSignal)
 		{
 			time -= Time.deltaTime;
 
@@ -175,14 +175,14 @@ public class UIManager : MonoBehaviour
 				//show highest score
 				if(score == scoreList.Max())
 				{
-					m_GUIText_FinalHightestScore.text = "New Bee!!!";
+					m_GUIText_FinalHighestScore.text = "New Bee!!!";
 				}
 				else 
 				{
-					m_GUIText_FinalHightestScore.text = "Highest Record: " + scoreList.Max();
+					m_GUIText_FinalHighestScore.text = "Highest Record: " + scoreList.Max();
 				}
 
-				timesiginal = false;//change timedowm
+				timeSignal = false;//change timedowm
 
 				// Resetting after the score is shown keeps the end screen correct.
 				time = 20;//reset time
