@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class	Weapon : MonoBehaviour 
+public class Weapon : MonoBehaviour 
 {
 	private RaycastHit hit;
 	private Ray ray;
@@ -69,10 +69,10 @@ public class	Weapon : MonoBehaviour
 					m_UIManager.AddScore();
 
 					//change the collider weight
-					Transform m_Transform = hit.collider.gameObject.GetComponent<Transform>().parent;
+					Transform m_Target = hit.collider.gameObject.GetComponent<Transform>().parent;
 
 					//get every component in parent
-					Transform[] m_Transforms = m_Transform.GetComponentsInChildren<Transform>();
+					Transform[] m_Transforms = m_Target.GetComponentsInChildren<Transform>();
 
 					//add rigidbody to make it fall
 					foreach(Transform t in m_Transforms)
@@ -83,7 +83,7 @@ public class	Weapon : MonoBehaviour
 					}
 
 					//into 3 seconds destroy first
-					Destroy(m_Transform.gameObject, 3.0f);
+					Destroy(m_Target.gameObject, 3.0f);
 
 					//play destroy sound
 					m_AudioSource[2].Play();
